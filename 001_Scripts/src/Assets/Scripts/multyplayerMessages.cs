@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class multyplayerMessages : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

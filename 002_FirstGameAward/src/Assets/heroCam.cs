@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class heroCam : MonoBehaviour {
+
+
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GUIControl : MonoBehaviour {
+	public static  object buttonRelease;
+	public GameObject buttonPlay;
+	public GameObject buttonStop;
+	public GameObject buttonFF;
+	public GameObject buttonVoice;
+	
+	
+	
+	public void  Start (){
+		
+	}
+	
+	public void  Update () {
+		
+		if (System.Convert.ToBoolean(buttonRelease)){
+			
+			buttonPlay.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonPlay") as Texture;
+			buttonStop.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonStop") as Texture;
+			buttonFF.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonFF") as Texture;
+			buttonVoice.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonVoice") as Texture;
+			
+			buttonRelease = false;
+		}
+		
+		
+	}
+	
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class socialScore : MonoBehaviour {
+	
+	public static int score;
+
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+	public virtual  void Main() {
+	}
+}
