@@ -142,7 +142,7 @@ public class RaceLogic : MonoBehaviour
         readyToStart;
 
     [System.NonSerialized]
-    public static object
+    public static bool
         multiplayerIsOn;
 
     [System.NonSerialized]
