@@ -202,6 +202,11 @@ public class scoreBoard : MonoBehaviour {
 			}
 		}
 		
+		//continue or play again goes to next level
+		if(playAgain){
+			playAgain = false;
+			AutoNextLevel();
+		}
 		//auto goes to next level
 		if(autoNextLevel && (!RaceLogic.multiplayerIsOn)){
 			timerTimer += Time.deltaTime;
@@ -236,7 +241,7 @@ public class scoreBoard : MonoBehaviour {
 		print ("CalculateResults");
 		print ("heroScore --> "+heroScore);
 		print ("foeScore --> "+foeScore);
-		if(heroScore > foeScore ){
+		if(heroScore < foeScore ){
 			
 			currentPos = 1;
 			

@@ -186,7 +186,7 @@ public class RaceLogic : MonoBehaviour
             {
                 hero.heroIsSet = false;
                 SpawnChamps();
-                showInterstitial = true;
+                adsInit.showInter = true;
                 StartCoroutine_Auto(StartRace());
             }
             if (multiplayerRace && RuntimeServices.ToBool(multiplayerIsOn) && readyToStart && hostSelected)

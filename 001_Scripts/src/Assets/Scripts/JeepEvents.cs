@@ -33,7 +33,7 @@ public class JeepEvents : MonoBehaviour {
             CameraEvents.slow = false;
             CameraEvents.normal = false;
             CameraEvents.fast = false;
-            showInter = true;
+            adsInit.showInter = true;
         }
     }
 }

@@ -226,7 +226,7 @@ public class multiplayerManager : MonoBehaviour
 			foeVal = data; 
 			RaceLogic.foeVal = int.Parse(foeVal);
 		}
-		if(_lastReceivedMessage == "speedVal")
+		if(_lastReceivedMessage == "champSpeed")
 		{
 			speedVal = data; 
             hero.foeSpeed  = int.Parse(speedVal);
@@ -272,7 +272,7 @@ public class multiplayerManager : MonoBehaviour
 			RaceLogic.setFinishTime = true;
 			foeScore = data;
 			scoreBoard.foeScore = float.Parse(foeScore) * 1000;
-			scoreBoard.nameA = hero.foeName;
+			scoreBoard.foeName = hero.foeName;
 			scoreBoard.finishTime = data;
 			scoreBoard.writeResults = true;
 			scoreBoard.receivedFoeTime = true;
