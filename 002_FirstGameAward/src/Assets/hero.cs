@@ -149,7 +149,7 @@ public class hero : MonoBehaviour {
                     runTo = false;
                     stepSpeed = stepSpeed + 25 * (savedStepSpeed / stepSpeed);
                     target = (HERO.transform.position.x) + stepSpeed;
-                    stepMultiplay = 4;
+                    stepMultiplay = -4;
                     HERO.GetComponent<Animation>().CrossFade("run");
                 }
 
@@ -189,7 +189,7 @@ public class hero : MonoBehaviour {
                     runFoeClick = false;
                     stepSpeedFoe = stepSpeedFoe + 25 * (savedStepSpeedFoe / stepSpeedFoe);
                     targetFoe = (FOE.transform.position.x) + stepSpeedFoe;
-                    stepMultiplayFoe = 4;
+                    stepMultiplayFoe = -4;
                     FOE.GetComponent<Animation>().CrossFade("run");
                 }
 
