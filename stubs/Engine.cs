@@ -16,7 +16,7 @@ namespace UnityEngine
             public float resumeAt;
         }
 
-        static List<Routine> routines = new List<Routine>();
+        static readonly List<Routine> routines = new List<Routine>();
 
         // One frame as Unity runs it: OnEnable and Start once, then Update, FixedUpdate, OnGUI, then the coroutines.
         public static void Frame(int count = 1)
@@ -88,10 +88,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Live() =>
             GameObject.scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(IsLive).ToList();
 
-        static void Call(MonoBehaviour b, string method)
-        {
-            if (IsLive(b) || method == "OnDisable")
-                b.GetType().GetMethod(method, Flags, null, System.Type.EmptyTypes, null)?.Invoke(b, Flags, null, null, null);
-        }
+        static void Call(MonoBehaviour b, string method) =>
+            b.GetType().GetMethod(method, Flags, null, System.Type.EmptyTypes, null)?.Invoke(b, Flags, null, null, null);
     }
 }
