@@ -4,7 +4,6 @@ using System;
 using UnityEngine;
 
 var name = args.Length > 0 ? args[0] : "Player";
-Engine.Reset();
 
 Scenes.Add<GameLoadScreen>("GameLoadScreen");
 while (!Application.isLoadingLevel) Engine.Frame();

@@ -1,5 +1,5 @@
 // Plain stand-in for Unity's player loop: the host's part calls Frame to run frames over the live scene,
-// Trigger to deliver a physics trigger, and Reset to start a run afresh.
+// Trigger to deliver a physics trigger, and Reset to unload the scene and clear PlayerPrefs.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,10 +23,10 @@ namespace UnityEngine
         {
             for (int i = 0; i < count; i++)
             {
-                foreach (var b in Live()) if (!b.onEnableCalled && IsLive(b)) { b.onEnableCalled = true; Call(b, "OnEnable"); }
-                foreach (var b in Live()) if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
+                foreach (var b in Behaviours()) if (!b.onEnableCalled && IsLive(b)) { b.onEnableCalled = true; Call(b, "OnEnable"); }
+                foreach (var b in Behaviours()) if (!b.started && IsLive(b)) { b.started = true; Call(b, "Start"); }
                 foreach (var name in new[] { "Update", "FixedUpdate", "OnGUI" })
-                    foreach (var b in Live()) if (b.started && IsLive(b)) Call(b, name);
+                    foreach (var b in Behaviours()) if (b.started && IsLive(b)) Call(b, name);
                 foreach (var r in routines.ToList())
                     if (routines.Contains(r) && Time.time >= r.resumeAt) Step(r);
                 Time.time += Time.deltaTime;
@@ -44,13 +44,6 @@ namespace UnityEngine
         {
             Unload();
             PlayerPrefs.DeleteAll();
-            Time.time = 0;
-            Input.mouseHeld = false;
-            Input.touches = new Touch[0];
-            GUI.typedText = null;
-            Application.loadedLevel = -1;
-            Application.loadedLevelName = "";
-            Application.isLoadingLevel = false;
         }
 
         internal static void Unload()
@@ -85,8 +78,8 @@ namespace UnityEngine
 
         static bool IsLive(MonoBehaviour b) => !b.gameObject.destroyed && b.gameObject.activeSelf && b.enabled;
 
-        static List<MonoBehaviour> Live() =>
-            GameObject.scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(IsLive).ToList();
+        static List<MonoBehaviour> Behaviours() =>
+            GameObject.scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).ToList();
 
         static void Call(MonoBehaviour b, string method) =>
             b.GetType().GetMethod(method, Flags, null, System.Type.EmptyTypes, null)?.Invoke(b, Flags, null, null, null);
