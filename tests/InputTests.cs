@@ -48,6 +48,15 @@ public class InputTests : GameTest
         Assert.True(turned.x < 0);
         Assert.Equal(10, Mathf.Sqrt(turned.x * turned.x + turned.z * turned.z), 3);
 
+        // A second finger that rests leaves the first one's swipe as it is: one turn, no stall.
+        var step = touch.cam.transform.eulerAngles.y;
+        Input.touches = new[] { new Touch { position = new Vector2(110, 60), deltaPosition = new Vector2(10, 0), phase = TouchPhase.Moved },
+            new Touch { position = new Vector2(300, 200), phase = TouchPhase.Stationary } };
+        Engine.Frame();
+        Assert.False(touchEvent.stall);
+        Assert.Equal(2 * step, touch.cam.transform.eulerAngles.y, 3);
+        turned = touch.cam.transform.position;
+
         touch.target.GetComponent<Animation>().Play("walk");
         Engine.Frame();
         Assert.Equal(turned, touch.cam.transform.position);

@@ -50,10 +50,10 @@ public class touchEvent : MonoBehaviour {
 			
 			//search through the touches
 			for(int i = 0;i < count;i++){
-				touch = Input.GetTouch(0);
+				touch = Input.GetTouch(i);
 				
-				if(Input.GetTouch(0).phase != TouchPhase.Moved){
-					if(Input.GetTouch(0).phase != TouchPhase.Began){
+				if(Input.GetTouch(i).phase != TouchPhase.Moved){
+					if(Input.GetTouch(i).phase != TouchPhase.Began){
 						continue;
 					}
 				}
@@ -94,10 +94,10 @@ public class touchEvent : MonoBehaviour {
 				
 				print(moveX);
 				
-				deltaPosition = Input.GetTouch(0).deltaPosition;
+				deltaPosition = Input.GetTouch(i).deltaPosition;
 				
-				moveX= -Input.GetTouch(0).deltaPosition.y*swipeSpeed;
-				moveY = Input.GetTouch(0).deltaPosition.x*swipeSpeed;
+				moveX= -Input.GetTouch(i).deltaPosition.y*swipeSpeed;
+				moveY = Input.GetTouch(i).deltaPosition.x*swipeSpeed;
 				if(GameObject.FindGameObjectWithTag("animal").GetComponent<Animation>().IsPlaying("idle"))
 					cam.transform.RotateAround(target.transform.position, new Vector3(0,moveY,0), 20 * Time.deltaTime * speedMod);
 			}
