@@ -64,6 +64,13 @@ public class MenuTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("heroUnlocked3"));
         Tap(init);
         Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+
+        // The next start after a reset asks for the name again, though one was typed since.
+        Application.LoadLevel(1);
+        PlayerPrefs.SetString("heroName", "Ann");
+        var menu = MainMenu();
+        Engine.Frame(3);
+        Assert.True(menu.name.gameObject.activeSelf);
     }
 
     [Fact]

@@ -39,7 +39,7 @@ public class unlockLogic : MonoBehaviour {
 			PlayerPrefs.SetInt("champ",1);
 			champVal = 1;
 			PlayerPrefs.SetInt("initialized",1);
-			heroName.resetName = true;
+			nameSet = true;
 			PlayerPrefs.Save();
 			//load defaults
 			InitialzeWallet();
