@@ -137,7 +137,7 @@ public class MenuTests : GameTest
         Tap(menu.prevChamp);
         Seconds(1);
         Assert.Equal(18, unlockLogic.champVal);
-        Assert.InRange(all.AnimalStage.transform.position.x, -16 * 17, -16 * 17 + 1);
+        Assert.Equal(-16 * 17, all.AnimalStage.transform.position.x);
         Tap(menu.nextChamp);
         Seconds(1);
         Assert.Equal(1, unlockLogic.champVal);

@@ -103,7 +103,7 @@ public class allChampions : MonoBehaviour
             else
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = AnimalStage.transform.position.x - (
+                stagePos.x = stagePosX - (
                       (
                         Screen.width / 50
                       ) * 18
