@@ -28,7 +28,7 @@ namespace Prime31
         public static readonly List<string> sent = new List<string>();
         public static bool playerSelectorShown, invitationInboxShown;
 
-        public static void sendUnreliableRealtimeMessageToAll(byte[] message) => sent.Add(Encoding.UTF8.GetString(message));
+        public static void sendReliableRealtimeMessageToAll(byte[] message) => sent.Add(Encoding.UTF8.GetString(message));
         public static void showPlayerSelector(int minOpponents, int maxOpponents, int variant) => playerSelectorShown = true;
         public static void showInvitationInbox() => invitationInboxShown = true;
         public static void leaveRoom() => GPGMultiplayerManager.leftRoom();

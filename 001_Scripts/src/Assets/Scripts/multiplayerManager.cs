@@ -94,9 +94,9 @@ public class multiplayerManager : MonoBehaviour
 					multiLogSent.text = "foe returned - proceeding game";
 
 						messegeToSend = Encoding.UTF8.GetBytes("randomHostInt");
-									GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+									GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 							messegeToSend = Encoding.UTF8.GetBytes(randomHostInt.ToString());
-									GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+									GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
                             hostSent = true;
 
 						
@@ -183,9 +183,9 @@ public class multiplayerManager : MonoBehaviour
 		
 	
 	messegeToSend = Encoding.UTF8.GetBytes("randomHostInt");
-						GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+						GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 						messegeToSend = Encoding.UTF8.GetBytes(randomHostInt.ToString());
-						GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+						GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
          hostSent = true;
         
         
@@ -283,56 +283,56 @@ public class multiplayerManager : MonoBehaviour
     #endregion
 	void sendFinishTime(){
 		messegeToSend = Encoding.UTF8.GetBytes("finishTime");
-		GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+		GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 		messegeToSend = Encoding.UTF8.GetBytes(scoreBoard.finishTimeHero);
-		GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+		GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 			
 	}
 	void sendChampVal() {
 		//send champ
 		messegeToSend = Encoding.UTF8.GetBytes ("champVal");
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 				champval = unlockLogic.champVal;
 				messegeToSend = Encoding.UTF8.GetBytes (champval.ToString ());
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 		
 				messegeToSend = Encoding.UTF8.GetBytes ("champSpeed");
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 				champSpeed = animalSpeed.heroSpeed;
 				messegeToSend = Encoding.UTF8.GetBytes (champSpeed.ToString ());
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 		//send hero name
 		messegeToSend = Encoding.UTF8.GetBytes ("foeName");
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 				messegeToSend = Encoding.UTF8.GetBytes (PlayerPrefs.GetString ("heroName"));
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll (messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll (messegeToSend);
 			multiLogSent.text = "champ vals sent";
 	}
 
 	void SendStepClick () {
 						messegeToSend = Encoding.UTF8.GetBytes("Click");
-						GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+						GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 						multiLogSent.text = "Click sent";
 
 		}
 		
 		void SendStartRaceMark () {
 				messegeToSend = Encoding.UTF8.GetBytes("StartRace");
-				GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+				GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 				multiLogSent.text = "Start Race sent";
 
 				}
 		
 		void sendReadyToStart () {
 			messegeToSend = Encoding.UTF8.GetBytes("readyToStart");
-			GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+			GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 			multiLogSent.text = "readyToStart";
 
 		}
 		
 		void SendHoldState(){
 				messegeToSend = Encoding.UTF8.GetBytes("holdState");
-						GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+						GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
 						Debug.Log ("hold state sent");
                 Application.LoadLevel(1);
 		
@@ -340,14 +340,14 @@ public class multiplayerManager : MonoBehaviour
         void sendReadyAfterHold()
     {
         messegeToSend = Encoding.UTF8.GetBytes("foeReturned");
-                    GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+                    GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
         multiLogSent.text = "sendReadyAfterHold";
 
     }	
         void SendHostSelected()
         {
             messegeToSend = Encoding.UTF8.GetBytes("hostSelected");
-                            GPGMultiplayer.sendUnreliableRealtimeMessageToAll(messegeToSend);
+                            GPGMultiplayer.sendReliableRealtimeMessageToAll(messegeToSend);
             Debug.Log("send hostSelected");
 
         }
