@@ -19,6 +19,7 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize size, AdPosition position) { }
         public void LoadAd(AdRequest request) => showing = true;
         public void Hide() => showing = false;
+        public void Destroy() => showing = false;
     }
 
     public class InterstitialAd
@@ -29,5 +30,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => loaded = true;
         public bool IsLoaded() => loaded;
         public void Show() => shown += loaded ? 1 : 0;
+        public void Destroy() => loaded = false;
     }
 }

@@ -75,6 +75,7 @@ public class adsInit : MonoBehaviour {
 		string adunit = checkedAdID;
 		
 		// Create a smart banner at the bottom of the screen.
+		if (bannerView != null) bannerView.Destroy();
 		bannerView = new BannerView(adunit , AdSize.SmartBanner , AdPosition.Bottom);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
@@ -94,6 +95,7 @@ public class adsInit : MonoBehaviour {
 
 
 		// Initialize an InterstitialAd.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(adunit);
 
 		// Create an empty ad request.
