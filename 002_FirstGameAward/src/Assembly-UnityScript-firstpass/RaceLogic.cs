@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -158,7 +157,7 @@ public class RaceLogic : MonoBehaviour
         if (multiplayerRace) homeButton.SetActive(true);
         distance = Screen.width;
         gameTime = 0;
-		if (RuntimeServices.ToBool(multiplayerIsOn)) multiplayerMenu.SetActive(false);
+		if (multiplayerIsOn) multiplayerMenu.SetActive(false);
         if (Application.platform == RuntimePlatform.IPhonePlayer) multiplayerMenu.SetActive(false);
 		if (PlayerPrefs.GetInt("HoldState") == 1) multiplayerMenu.SetActive(false);
     }
@@ -189,7 +188,7 @@ public class RaceLogic : MonoBehaviour
                 adsInit.showInter = true;
                 StartCoroutine_Auto(StartRace());
             }
-            if (multiplayerRace && RuntimeServices.ToBool(multiplayerIsOn) && readyToStart && hostSelected)
+            if (multiplayerRace && multiplayerIsOn && readyToStart && hostSelected)
             {
                 readyToStart = false;
                 hero.heroIsSet = false;
@@ -198,8 +197,8 @@ public class RaceLogic : MonoBehaviour
                 SelectHero();
                 SpawnFoe();
                 hero.setFoe = true;
-                print(RuntimeServices.op_Addition("starting race with host -> ", isHost));
-                print(RuntimeServices.op_Addition("starting race with host -> ", isHost));
+                print("starting race with host -> " + isHost);
+                print("starting race with host -> " + isHost);
                 if (isHost)
                 {
                     sendStartRaceMark = true;
