@@ -256,7 +256,7 @@ public class GUIButton : MonoBehaviour {
 
 						RaceLogic.race = false;
 						
-						if (System.Convert.ToBoolean(RaceLogic.multiplayerIsOn)){
+						if (RaceLogic.multiplayerIsOn){
 							
 							sendHoldState = true;
 							

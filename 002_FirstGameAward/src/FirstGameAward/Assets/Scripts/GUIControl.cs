@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class GUIControl : MonoBehaviour {
-	public static  object buttonRelease;
+	public static bool buttonRelease;
 	public GameObject buttonPlay;
 	public GameObject buttonStop;
 	public GameObject buttonFF;
@@ -16,7 +16,7 @@ public class GUIControl : MonoBehaviour {
 	
 	public void  Update () {
 		
-		if (System.Convert.ToBoolean(buttonRelease)){
+		if (buttonRelease){
 			
 			buttonPlay.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonPlay") as Texture;
 			buttonStop.GetComponent<GUITexture>().texture = Resources.Load("Textures/buttonStop") as Texture;
