@@ -136,7 +136,7 @@ public class InputTests : GameTest
         Tap(ladder);
         Tap(achieve);
         Tap(menu.nextChamp);
-        coins.af = 100;
+        coins.amount = 100;
         Tap(menu.unlock);
         Assert.Equal(new[] { "ShowLeaderboardUI", "ShowAchievementsUI", "ShowLeaderboardUI", "ShowAchievementsUI",
             "ReportProgress champion 100" }, Social.asked);

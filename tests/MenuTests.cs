@@ -152,7 +152,7 @@ public class MenuTests : GameTest
         menu.locker.unlockSound = new AudioClip();
         Engine.Frame(2);
         Tap(menu.nextChamp);
-        coins.af = 150;
+        coins.amount = 150;
         Tap(menu.unlock);
         Assert.Equal(50, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("heroUnlocked2"));
@@ -167,7 +167,7 @@ public class MenuTests : GameTest
         var menu = MainMenu();
         Engine.Frame(2);
         Tap(menu.nextChamp);
-        coins.af = 99;
+        coins.amount = 99;
         Tap(menu.unlock);
         Assert.True(menu.locker.lockMessege.activeSelf);
         Assert.Equal(0, unlockLogic.heroUnlocked[2]);
@@ -181,7 +181,7 @@ public class MenuTests : GameTest
     {
         var menu = MainMenu();
         Engine.Frame(2);
-        coins.af = 100;
+        coins.amount = 100;
         Engine.Frame();
         Assert.Equal("20", menu.upgradeCost.text);
         Assert.Equal(8, animalSpeed.heroSpeed);
@@ -198,11 +198,11 @@ public class MenuTests : GameTest
     {
         var menu = MainMenu();
         Engine.Frame(2);
-        coins.af = 19;
+        coins.amount = 19;
         Tap(menu.upgrade);
         Assert.Equal(1, unlockLogic.heroUnlocked[1]);
         Tap(menu.nextChamp);
-        coins.af = 1000;
+        coins.amount = 1000;
         Tap(menu.upgrade);
         Assert.Equal(0, unlockLogic.heroUnlocked[2]);
         Assert.Equal("1000", menu.coins.text);

@@ -342,7 +342,7 @@ public class scoreBoard : MonoBehaviour {
 		
 		
 		//coins
-		coins.af+=earnedCoins;
+		coins.amount+=earnedCoins;
 		
 		
 		//display coinsEarned gui text

@@ -60,7 +60,7 @@ public class locker : MonoBehaviour {
                 costVal = unlockLogic.animalPrice[unlockLogic.champVal];
                 cost.GetComponent<GUIText>().text = costVal.ToString();
 
-                if (coins.af >= unlockLogic.animalPrice[unlockLogic.champVal])
+                if (coins.amount >= unlockLogic.animalPrice[unlockLogic.champVal])
                 {
                     costIcon.GetComponent<GUITexture>().texture = (Texture)Resources.Load("Textures/coin_thumbs__Up");
                 }

@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class coins : MonoBehaviour {
 	[System.NonSerialized]
-	public static int af;
+	public static int amount;
 	[System.NonSerialized]
 	public static bool playUnlockCoins;
 
 	void Start () {
-		af = PlayerPrefs.GetInt("Coins");
+		amount = PlayerPrefs.GetInt("Coins");
 	}
 
 	void Update () {
-		if (af != PlayerPrefs.GetInt("Coins")) {
-			PlayerPrefs.SetInt("Coins", af);
+		if (amount != PlayerPrefs.GetInt("Coins")) {
+			PlayerPrefs.SetInt("Coins", amount);
 			PlayerPrefs.Save();
 		}
-		GetComponent<GUIText>().text = af.ToString();
+		GetComponent<GUIText>().text = amount.ToString();
 
 		if (playUnlockCoins) {
 			playUnlockCoins = false;

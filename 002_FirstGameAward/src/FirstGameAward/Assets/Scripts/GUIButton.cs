@@ -295,8 +295,8 @@ public class GUIButton : MonoBehaviour {
 					
 						print (unlockLogic.heroUnlocked[unlockLogic.champVal]);
 					
-						if (coins.af>= unlockLogic.animalPrice[unlockLogic.champVal] && unlockLogic.heroUnlocked[unlockLogic.champVal] <1){
-							coins.af = coins.af - unlockLogic.animalPrice[unlockLogic.champVal];
+						if (coins.amount>= unlockLogic.animalPrice[unlockLogic.champVal] && unlockLogic.heroUnlocked[unlockLogic.champVal] <1){
+							coins.amount = coins.amount - unlockLogic.animalPrice[unlockLogic.champVal];
 							print (unlockLogic.animalPrice[unlockLogic.champVal]);
 							unlockLogic.heroUnlocked[unlockLogic.champVal] = 1;
 
@@ -336,8 +336,8 @@ public class GUIButton : MonoBehaviour {
 
 
 
-						if (coins.af>= upgradeCost.am && unlockLogic.heroUnlocked[unlockLogic.champVal]>=1){
-							coins.af = coins.af - upgradeCost.am;
+						if (coins.amount>= upgradeCost.amount && unlockLogic.heroUnlocked[unlockLogic.champVal]>=1){
+							coins.amount = coins.amount - upgradeCost.amount;
 							coins.playUnlockCoins = true;
 							unlockLogic.heroUnlocked[unlockLogic.champVal] ++;//to increment (ie add 1)
 							animalSpeed.upgrade = true;
@@ -352,9 +352,9 @@ public class GUIButton : MonoBehaviour {
 
 
 						if (PlayerPrefs.GetInt("Coins")==0){
-							coins.af = 100000000;
+							coins.amount = 100000000;
 						}else{
-							coins.af = 0;
+							coins.amount = 0;
 						}
 			
 						PlayerPrefs.SetInt("dailyBonus", 0);
