@@ -170,9 +170,9 @@ public class scoreBoard : MonoBehaviour {
 					}
 					else{
 						float moveToFinish = 0.84f - .05f*currentPos;
-						Vector3 nimePos = heroMark.transform.position;
-						nimePos.y= moveToFinish;
-						heroMark.transform.position = nimePos;
+						Vector3 markPos = heroMark.transform.position;
+						markPos.y= moveToFinish;
+						heroMark.transform.position = markPos;
 						StartCoroutine(ShowBoard());
 						
 						GetComponent<AudioSource>().PlayOneShot(cashSound, 1);
@@ -266,9 +266,9 @@ public class scoreBoard : MonoBehaviour {
 			name2.GetComponent<GUIText>().text = PlayerPrefs.GetString("heroName");
 			
 			float moveToFinish = 0.85f - .05f*currentPos;
-			Vector3 nimePos = heroMark.transform.position;
-			nimePos.y= moveToFinish;
-			heroMark.transform.position = nimePos;
+			Vector3 markPos = heroMark.transform.position;
+			markPos.y= moveToFinish;
+			heroMark.transform.position = markPos;
 			
 			StartCoroutine(ShowBoard());
 			GetComponent<AudioSource>().PlayOneShot(cashSound, 1);
@@ -295,44 +295,42 @@ public class scoreBoard : MonoBehaviour {
 	}
 	
 	public virtual  void RecieveCoins(){
-		int switch1 =raceLevel;
-		if( switch1==  1){
+		if( raceLevel==  1){
 			earnedCoins = 1000*unlockLogic.champVal;
 			
 		}
-		else if( switch1==  2){
+		else if( raceLevel==  2){
 			earnedCoins = unlockLogic.champVal*250;
 		}
-		int switch2 =currentPos;
-		if( switch2==  1){
+		if( currentPos==  1){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  2){
+		else if( currentPos==  2){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  3){
+		else if( currentPos==  3){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  4){
+		else if( currentPos==  4){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  5){
+		else if( currentPos==  5){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  6){
+		else if( currentPos==  6){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  7){
+		else if( currentPos==  7){
 			earnedCoins/=currentPos;
 			
 		}
-		else if( switch2==  8){
+		else if( currentPos==  8){
 			earnedCoins/=currentPos;
 			
 			
