@@ -9,19 +9,13 @@ public class Sizer : MonoBehaviour
     public virtual void Start()
     {
         Vector3 scale = transform.localScale;
-        scale.x = (
-              transform.localScale.x * (Screen.width / 480f)
-            );
+        scale.x = transform.localScale.x * (Screen.width / 480f);
         transform.localScale = scale;
         scale = transform.localScale;
-        scale.y = (
-              transform.localScale.y * (Screen.width / 480f)
-            );
+        scale.y = transform.localScale.y * (Screen.width / 480f);
         transform.localScale = scale;
         scale = transform.localScale;
-        scale.z = (
-              transform.localScale.z * (Screen.width / 480f)
-            );
+        scale.z = transform.localScale.z * (Screen.width / 480f);
         transform.localScale = scale;
         Vector3 pos = transform.position;
         pos.x = Screen.width * position.x;

@@ -34,13 +34,7 @@ public class allChampions : MonoBehaviour
         champPrefs = PlayerPrefs.GetInt("champ");
         if (champPrefs < 1) champPrefs = 1;
         Vector3 stagePos = AnimalStage.transform.position;
-        stagePos.x = AnimalStage.transform.position.x - (
-              (
-                Screen.width / 50
-              ) * (
-                champPrefs - 1
-              )
-            );
+        stagePos.x = AnimalStage.transform.position.x - (Screen.width / 50) * (champPrefs - 1);
         AnimalStage.transform.position = stagePos;
         stagePosX = AnimalStage.transform.position.x;
     }
@@ -76,9 +70,7 @@ public class allChampions : MonoBehaviour
             if (AnimalStage.transform.position.x >= stagePosX)
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = AnimalStage.transform.position.x - (
-                      Screen.width * Time.deltaTime / 30
-                    );
+                stagePos.x = AnimalStage.transform.position.x - Screen.width * Time.deltaTime / 30;
                 AnimalStage.transform.position = stagePos;
             }
             else
@@ -95,19 +87,13 @@ public class allChampions : MonoBehaviour
             if (AnimalStage.transform.position.x <= stagePosX)
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = AnimalStage.transform.position.x + (
-                      Screen.width * Time.deltaTime / 30
-                    );
+                stagePos.x = AnimalStage.transform.position.x + Screen.width * Time.deltaTime / 30;
                 AnimalStage.transform.position = stagePos;
             }
             else
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = stagePosX - (
-                      (
-                        Screen.width / 50
-                      ) * 18
-                    );
+                stagePos.x = stagePosX - (Screen.width / 50) * 18;
                 AnimalStage.transform.position = stagePos;
                 print("to end");
                 stagePosX = AnimalStage.transform.position.x;
@@ -119,9 +105,7 @@ public class allChampions : MonoBehaviour
             if (AnimalStage.transform.position.x > stagePosX)
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = AnimalStage.transform.position.x - (
-                      Screen.width * Time.deltaTime / 30
-                    );
+                stagePos.x = AnimalStage.transform.position.x - Screen.width * Time.deltaTime / 30;
                 AnimalStage.transform.position = stagePos;
             }
         }
@@ -129,9 +113,8 @@ public class allChampions : MonoBehaviour
         {
             if (AnimalStage.transform.position.x < stagePosX)
             {
-                var stageX = stagePosX;
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = stageX;
+                stagePos.x = stagePosX;
                 AnimalStage.transform.position = stagePos;
                 moveStage = false;
             }
@@ -141,9 +124,7 @@ public class allChampions : MonoBehaviour
             if (AnimalStage.transform.position.x < stagePosX)
             {
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = AnimalStage.transform.position.x + (
-                      Screen.width * Time.deltaTime / 30
-                    );
+                stagePos.x = AnimalStage.transform.position.x + Screen.width * Time.deltaTime / 30;
                 AnimalStage.transform.position = stagePos;
             }
         }
@@ -151,9 +132,8 @@ public class allChampions : MonoBehaviour
         {
             if (AnimalStage.transform.position.x > stagePosX)
             {
-                var stageX2 = stagePosX;
                 Vector3 stagePos = AnimalStage.transform.position;
-                stagePos.x = stageX2;
+                stagePos.x = stagePosX;
                 AnimalStage.transform.position = stagePos;
                 moveStageBW = false;
             }

@@ -18,22 +18,12 @@ public class animalControl : MonoBehaviour
             .GetComponent<Animation>()
             .IsPlaying("walk"))
         {
-            (
-              transform
-            ).
-              position += (
-                transform.forward
-              ) * walkSpeed * Time.deltaTime;
-            (
-              transform
-            ).
-              eulerAngles = new Vector3(
+            transform.position += transform.forward * walkSpeed * Time.deltaTime;
+            transform.eulerAngles = new Vector3(
                 transform.eulerAngles.x,
-                transform.eulerAngles.y + (
-                  touchEvent.deltaPosition.x
-                ) * walkSpeed * Time.deltaTime,
+                transform.eulerAngles.y + touchEvent.deltaPosition.x * walkSpeed * Time.deltaTime,
                 transform.eulerAngles.z
-              );
+            );
         }
     }
 }
