@@ -10,8 +10,7 @@ public class animalClass : MonoBehaviour
 
     public virtual void Start()
     {
-        var ch = unlockLogic.champVal;
-        switch (ch)
+        switch (unlockLogic.champVal)
         {
             case (1):
                 GetComponent<GUIText>().text = "Hippopotamus";
@@ -75,8 +74,7 @@ public class animalClass : MonoBehaviour
         if (champ > unlockLogic.champVal || champ < unlockLogic.champVal)
         {
             champ = unlockLogic.champVal;
-            var ch = unlockLogic.champVal;
-            switch (ch)
+            switch (unlockLogic.champVal)
             {
                 case (1):
                     GetComponent<GUIText>().text = "Hippopotamus";

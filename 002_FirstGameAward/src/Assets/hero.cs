@@ -122,9 +122,8 @@ public class hero : MonoBehaviour {
             if (cam.transform.IsChildOf(HERO.transform) == false)
                 cam.transform.parent = HERO.transform;
             
-                float tempX = Mathf.SmoothDamp(cam.transform.position.x, HERO.transform.position.x, ref camSpeed, 0.05f);
                 Vector3 temp = cam.transform.position;
-                temp.x = tempX;
+                temp.x = Mathf.SmoothDamp(cam.transform.position.x, HERO.transform.position.x, ref camSpeed, 0.05f);
                 cam.transform.position = temp; 
         }
 
@@ -138,9 +137,8 @@ public class hero : MonoBehaviour {
                 if (stepSpeed <= savedStepSpeed / 2)
                     stepMultiplay = -4;
 
-                float tempX = HERO.transform.position.x + Time.deltaTime * stepSpeed;
                 Vector3 temp = HERO.transform.position;
-                temp.x = tempX;
+                temp.x = HERO.transform.position.x + Time.deltaTime * stepSpeed;
                 HERO.transform.position = temp;
                 stepSpeed = stepSpeed + stepMultiplay * Time.deltaTime;
 
@@ -178,9 +176,8 @@ public class hero : MonoBehaviour {
                 if (stepSpeedFoe <= savedStepSpeedFoe / 2)
                     stepMultiplayFoe = -4;
 
-                float tempX = FOE.transform.position.x + (Time.deltaTime * stepSpeedFoe);
                 Vector3 temp = FOE.transform.position;
-                temp.x = tempX;
+                temp.x = FOE.transform.position.x + (Time.deltaTime * stepSpeedFoe);
                 FOE.transform.position = temp;
                 stepSpeedFoe = stepSpeedFoe + stepMultiplayFoe * Time.deltaTime;
 

@@ -288,9 +288,7 @@ public class GUIButton : MonoBehaviour {
 
 				case buttons.unlock:
 
-						var heroLevel = "";
-
-						heroLevel = "heroUnlocked"+unlockLogic.champVal.ToString();
+						var heroLevel = "heroUnlocked"+unlockLogic.champVal.ToString();
 
 					
 						print (unlockLogic.heroUnlocked[unlockLogic.champVal]);
@@ -323,9 +321,7 @@ public class GUIButton : MonoBehaviour {
 
 					case buttons.upgrade:
 
-						var heroLevelUpgrade = "";
-
-						heroLevelUpgrade = "heroUnlocked"+unlockLogic.champVal.ToString();
+						var heroLevelUpgrade = "heroUnlocked"+unlockLogic.champVal.ToString();
 
 
 						print (unlockLogic.animalPrice[unlockLogic.champVal]);
