@@ -431,6 +431,4 @@ public class scoreBoard : MonoBehaviour {
 			Application.LoadLevel("multiplayer");
 		}
 	}
-	public virtual  void Main() {
-	}
 }

@@ -2,6 +2,4 @@ using UnityEngine;
 
 [System.Serializable]
 public class socialIOS : MonoBehaviour {
-	public virtual  void Main() {
-	}
 }

@@ -31,6 +31,4 @@ public class socialScore : MonoBehaviour {
 			Social.ReportProgress(achievementID, 100, success => print("achievement reported: " + success));
 		}
 	}
-	public virtual  void Main() {
-	}
 }

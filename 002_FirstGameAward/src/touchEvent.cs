@@ -145,6 +145,4 @@ else{
 		}//end of mouseControl
 		}
 	}
-	public virtual  void Main() {
-	}
 }

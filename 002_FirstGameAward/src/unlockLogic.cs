@@ -199,6 +199,4 @@ public class unlockLogic : MonoBehaviour {
 		
 		
 	}
-	public virtual  void Main() {
-	}
 }

@@ -10,6 +10,4 @@ public class upgradeCost : MonoBehaviour {
 		amount = (int)(unlockLogic.animalPrice[unlockLogic.champVal] / 10 * Mathf.Pow(2, unlockLogic.heroUnlocked[unlockLogic.champVal]));
 		GetComponent<GUIText>().text = amount.ToString();
 	}
-	public virtual void Main () {
-	}
 }
