@@ -98,7 +98,6 @@ namespace UnityEngine
         }
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public static void print(object message) => Debug.Log(message);
     }
 

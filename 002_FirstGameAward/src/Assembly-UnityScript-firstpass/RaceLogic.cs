@@ -177,16 +177,16 @@ public class RaceLogic : MonoBehaviour
                 if (unlockLogic.champVal < 3)
                 {
                     print("help gui");
-                    StartCoroutine_Auto(HelpGUI());
+                    StartCoroutine(HelpGUI());
                 }
-                StartCoroutine_Auto(StartRace());
+                StartCoroutine(StartRace());
             }
             if (animalRace)
             {
                 hero.heroIsSet = false;
                 SpawnChamps();
                 adsInit.showInter = true;
-                StartCoroutine_Auto(StartRace());
+                StartCoroutine(StartRace());
             }
             if (multiplayerRace && multiplayerIsOn && readyToStart && hostSelected)
             {
@@ -203,14 +203,14 @@ public class RaceLogic : MonoBehaviour
                 {
                     sendStartRaceMark = true;
                     print("starting race!!");
-                    StartCoroutine_Auto(StartRace());
+                    StartCoroutine(StartRace());
                 }
             }
         }
         if (startMultiplayerRace)
         {
             startMultiplayerRace = false;
-            StartCoroutine_Auto(StartRace());
+            StartCoroutine(StartRace());
             print("starting race!!!!!");
         }
         if (race)
