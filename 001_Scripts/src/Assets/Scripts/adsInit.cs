@@ -69,14 +69,9 @@ public class adsInit : MonoBehaviour {
 
 	private void RequestBanner()
 	{
-		string checkedAdID;
-			checkedAdID = googleBannerID;
-		
-		string adunit = checkedAdID;
-		
 		// Create a smart banner at the bottom of the screen.
 		if (bannerView != null) bannerView.Destroy();
-		bannerView = new BannerView(adunit , AdSize.SmartBanner , AdPosition.Bottom);
+		bannerView = new BannerView(googleBannerID , AdSize.SmartBanner , AdPosition.Bottom);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 		
@@ -87,16 +82,9 @@ public class adsInit : MonoBehaviour {
 	
 	private void RequestInterstitial()
 	{
-		string checkedAdID;
-			checkedAdID = googleInterstitialID;
-
-		string adunit = checkedAdID;
-
-
-
 		// Initialize an InterstitialAd.
 		if (interstitial != null) interstitial.Destroy();
-		interstitial = new InterstitialAd(adunit);
+		interstitial = new InterstitialAd(googleInterstitialID);
 
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
