@@ -261,12 +261,12 @@ public class RaceLogic : MonoBehaviour
         SelectFoe();
         spawnPosition = new Vector3(.11f, -1, 2);
         spawnPosition.z += 6;
-        GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject foe = (GameObject) UnityEngine.Object.Instantiate(
           foeClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           foeClass.transform.rotation);
-        gameObject.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject.tag = "foe";
+        foe.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        foe.tag = "foe";
     }
 
     public virtual void SpawnClones()
@@ -274,60 +274,60 @@ public class RaceLogic : MonoBehaviour
         spawnPosition = new Vector3(.11f, -1, 2);
         // first clone
         spawnPosition.z += 6;
-        GameObject gameObject = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject.tag = "animal";
+        clone.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone.tag = "animal";
         // second clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject2 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone2 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject2.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject2.tag = "animal";
+        clone2.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone2.tag = "animal";
         // third clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject3 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone3 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject3.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject3.tag = "animal";
+        clone3.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone3.tag = "animal";
         // fourth clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject4 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone4 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject4.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject4.tag = "animal";
+        clone4.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone4.tag = "animal";
         // fifth clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject5 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone5 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject5.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject5.tag = "animal";
+        clone5.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone5.tag = "animal";
         // sixth clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject6 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone6 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject6.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject6.tag = "animal";
+        clone6.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone6.tag = "animal";
         // seventh clone
         spawnPosition.z += 4.75f;
-        GameObject gameObject7 = (GameObject) UnityEngine.Object.Instantiate(
+        GameObject clone7 = (GameObject) UnityEngine.Object.Instantiate(
           heroClass,
           new Vector3(.11f, -2.2f, spawnPosition.z),
           heroClass.transform.rotation);
-        gameObject7.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
-        gameObject7.tag = "animal";
+        clone7.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+        clone7.tag = "animal";
     }
 
     public virtual void SelectFoe()
